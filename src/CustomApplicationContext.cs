@@ -37,6 +37,11 @@ namespace QUAMEFEN
         public static NotifyIcon NotifyIcon;
 
         /// <summary>
+        /// The UI thread's context, where ChangeIcon makes each change of the tray icon.
+        /// </summary>
+        private static SynchronizationContext uiThread;
+
+        /// <summary>
         /// The first IPv4 address of an Ethernet adapter that is up, or null when there is none. It
         /// is computed once, when the type is first used, and is appended to the client id so each
         /// machine connects with its own id.
@@ -50,6 +55,7 @@ namespace QUAMEFEN
             InitializeContext();
 
             this.hostManager = new HostManager(NotifyIcon);
+            hostManager.SetNotifyIconToolTip(DefaultTooltip);
 
             bool isDecorated = hostManager.IsDecorated;
             
@@ -79,8 +85,8 @@ namespace QUAMEFEN
 
                     tabs.OnMessageReceived += subscriber_OnMessageReceived;
 
-                    // This runs on the worker thread. It sets the tray icon directly, without
-                    // marshalling to the UI thread.
+                    // This runs on the worker thread. ChangeIcon makes the change on the UI
+                    // thread.
                     ChangeIcon("info", NotifyIcon);
                     if (QUAMEFEN.Properties.Settings.Default.systeemmeldingen)
                     {
@@ -788,9 +794,16 @@ namespace QUAMEFEN
 
         /// <summary>
         /// Maps a status word to the colored tray icon. An unknown word leaves the icon unchanged.
+        /// A call from another thread is made on the UI thread: Mono's NotifyIcon is not safe to
+        /// change while the UI thread draws it.
         /// </summary>
         public static void ChangeIcon(string tiepe, NotifyIcon notifyIcon)
         {
+            if (SynchronizationContext.Current != uiThread)
+            {
+                uiThread.Send(state => ChangeIcon(tiepe, notifyIcon), null);
+                return;
+            }
             switch (tiepe)
             {
                 case "info":
@@ -974,9 +987,10 @@ namespace QUAMEFEN
             {
                 // NotifyIcon shows its menu itself only in its own handling. Calling its
                 // non-public ShowContextMenu through reflection opens the menu on right mouse-up.
-                // The call depends on that private method keeping this name.
+                // Mono has no such method and opens the menu itself, so the call is made only
+                // where the method is found.
                 var mi = typeof(NotifyIcon).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic);
-                mi.Invoke(NotifyIcon, null);
+                mi?.Invoke(NotifyIcon, null);
             }
             if (e.Button == MouseButtons.Left)
             {
@@ -1154,10 +1168,10 @@ namespace QUAMEFEN
             {
                 ContextMenuStrip = new ContextMenuStrip(),
                 Icon = new Icon(IconFileName),
-                Text = DefaultTooltip,
                 Visible = true
             };
 
+            uiThread = SynchronizationContext.Current;
             NotifyIcon.ContextMenuStrip.Opening += this.ContextMenuStrip_Opening;
             NotifyIcon.DoubleClick += this.notifyIcon_DoubleClick;
             NotifyIcon.MouseUp += this.notifyIcon_MouseUp;

@@ -14,11 +14,9 @@ namespace QUAMEFEN {
         /// Tooltip limit in characters that the truncation below keeps to.
         /// </summary>
         private static readonly int MaxTooltipLength = 63;
-        private void SetNotifyIconToolTip() {
-            var toolTipText = "";
+        public void SetNotifyIconToolTip(string toolTipText) {
             // Text of 63 or more characters is cut to 60 and given "...", so the result is 63
-            // characters at most. Text of exactly 63 is also shortened. The empty text here is
-            // always shorter and is assigned unchanged.
+            // characters at most. Text of exactly 63 is also shortened.
             notifyIcon.Text = toolTipText.Length >= MaxTooltipLength ? toolTipText.Substring(0, MaxTooltipLength - 3) + "..." : toolTipText;
         }
         #endregion notify_icon
