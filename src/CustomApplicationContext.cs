@@ -42,6 +42,12 @@ namespace QUAMEFEN
         private static SynchronizationContext uiThread;
 
         /// <summary>
+        /// Guards the message values in globals: the connection thread writes them while the UI
+        /// thread reads them in SetQSize and DoActions.
+        /// </summary>
+        private static readonly object globalsLock = new object();
+
+        /// <summary>
         /// The first IPv4 address of an Ethernet adapter that is up, or null when there is none. It
         /// is computed once, when the type is first used, and is appended to the client id so each
         /// machine connects with its own id.
@@ -151,7 +157,7 @@ namespace QUAMEFEN
         public void OnConnectionResumedListener()
         {
             ChangeIcon("info", NotifyIcon);
-            UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_gray_64x64);
+            UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_green_64x64);
             if (QUAMEFEN.Properties.Settings.Default.systeemmeldingen)
             {
                 Balloon("info", "Verbinding met server hersteld.", NotifyIcon);
@@ -293,38 +299,41 @@ namespace QUAMEFEN
             // Any missing element makes First throw, and any non-numeric value makes int.Parse
             // throw. Either one leaves the globals partly updated for this message and skips all
             // UI updates below.
-            XElement data = XElement.Parse(message);
-            // Casting an XElement to string gives its text content. An empty element yields "".
-            globals.ActueelNummer = (String)data.Descendants("ActueelNummer").Select(el => el).First();
-            globals.AantalWachtenden = (String)data.Descendants("AantalWachtenden").Select(el => el).First();
-            globals.GemiddeldeWachttijd = (String)data.Descendants("GemiddeldeWachttijd").Select(el => el).First();
-            globals.ActueleWachttijd = (String)data.Descendants("ActueleWachttijd").Select(el => el).First();
-            globals.RedLightOnTAW = (String)data.Descendants("RedLightOnTAW").Select(el => el).First();
-            globals.OrangeLightOnTAW = (String)data.Descendants("OrangeLightOnTAW").Select(el => el).First();
-            globals.RedLightOnAWT = (String)data.Descendants("RedLightOnAWT").Select(el => el).First();
-            globals.OrangeLightOnAWT = (String)data.Descendants("OrangeLightOnAWT").Select(el => el).First();
+            lock (globalsLock)
+            {
+                XElement data = XElement.Parse(message);
+                // Casting an XElement to string gives its text content. An empty element yields "".
+                globals.ActueelNummer = (String)data.Descendants("ActueelNummer").Select(el => el).First();
+                globals.AantalWachtenden = (String)data.Descendants("AantalWachtenden").Select(el => el).First();
+                globals.GemiddeldeWachttijd = (String)data.Descendants("GemiddeldeWachttijd").Select(el => el).First();
+                globals.ActueleWachttijd = (String)data.Descendants("ActueleWachttijd").Select(el => el).First();
+                globals.RedLightOnTAW = (String)data.Descendants("RedLightOnTAW").Select(el => el).First();
+                globals.OrangeLightOnTAW = (String)data.Descendants("OrangeLightOnTAW").Select(el => el).First();
+                globals.RedLightOnAWT = (String)data.Descendants("RedLightOnAWT").Select(el => el).First();
+                globals.OrangeLightOnAWT = (String)data.Descendants("OrangeLightOnAWT").Select(el => el).First();
 
-            globals.queue_q1_name = (String)data.Descendants("Q1Name").Select(el => el).First();
-            globals.queue_q1_amount = (String)data.Descendants("Q1Amount").Select(el => el).First();
-            globals.queue_q2_name = (String)data.Descendants("Q2Name").Select(el => el).First();
-            globals.queue_q2_amount = (String)data.Descendants("Q2Amount").Select(el => el).First();
-            globals.queue_q3_name = (String)data.Descendants("Q3Name").Select(el => el).First();
-            globals.queue_q3_amount = (String)data.Descendants("Q3Amount").Select(el => el).First();
-            globals.queue_q4_name = (String)data.Descendants("Q4Name").Select(el => el).First();
-            globals.queue_q4_amount = (String)data.Descendants("Q4Amount").Select(el => el).First();
-            globals.queue_q5_name = (String)data.Descendants("Q5Name").Select(el => el).First();
-            globals.queue_q5_amount = (String)data.Descendants("Q5Amount").Select(el => el).First();
-            globals.queue_q6_name = (String)data.Descendants("Q6Name").Select(el => el).First();
-            globals.queue_q6_amount = (String)data.Descendants("Q6Amount").Select(el => el).First();
+                globals.queue_q1_name = (String)data.Descendants("Q1Name").Select(el => el).First();
+                globals.queue_q1_amount = (String)data.Descendants("Q1Amount").Select(el => el).First();
+                globals.queue_q2_name = (String)data.Descendants("Q2Name").Select(el => el).First();
+                globals.queue_q2_amount = (String)data.Descendants("Q2Amount").Select(el => el).First();
+                globals.queue_q3_name = (String)data.Descendants("Q3Name").Select(el => el).First();
+                globals.queue_q3_amount = (String)data.Descendants("Q3Amount").Select(el => el).First();
+                globals.queue_q4_name = (String)data.Descendants("Q4Name").Select(el => el).First();
+                globals.queue_q4_amount = (String)data.Descendants("Q4Amount").Select(el => el).First();
+                globals.queue_q5_name = (String)data.Descendants("Q5Name").Select(el => el).First();
+                globals.queue_q5_amount = (String)data.Descendants("Q5Amount").Select(el => el).First();
+                globals.queue_q6_name = (String)data.Descendants("Q6Name").Select(el => el).First();
+                globals.queue_q6_amount = (String)data.Descendants("Q6Amount").Select(el => el).First();
 
-            globals.anr = int.Parse(globals.ActueelNummer);
-            globals.taw = int.Parse(globals.AantalWachtenden);
-            globals.gwt = int.Parse(globals.GemiddeldeWachttijd);
-            globals.awt = int.Parse(globals.ActueleWachttijd);
-            globals.rtaw = int.Parse(globals.RedLightOnTAW);
-            globals.otaw = int.Parse(globals.OrangeLightOnTAW);
-            globals.rawt = int.Parse(globals.RedLightOnAWT);
-            globals.oawt = int.Parse(globals.OrangeLightOnAWT);
+                globals.anr = int.Parse(globals.ActueelNummer);
+                globals.taw = int.Parse(globals.AantalWachtenden);
+                globals.gwt = int.Parse(globals.GemiddeldeWachttijd);
+                globals.awt = int.Parse(globals.ActueleWachttijd);
+                globals.rtaw = int.Parse(globals.RedLightOnTAW);
+                globals.otaw = int.Parse(globals.OrangeLightOnTAW);
+                globals.rawt = int.Parse(globals.RedLightOnAWT);
+                globals.oawt = int.Parse(globals.OrangeLightOnAWT);
+            }
 
             // Red wins when either the current wait time or the waiting count reaches its red
             // threshold. Example: rawt 15, awt 16, taw 0 gives red.
@@ -441,42 +450,45 @@ namespace QUAMEFEN
         /// </summary>
         public static void SetQSize()
         {
-            var d = detailsForm;
+            lock (globalsLock)
+            {
+                var d = detailsForm;
 
-            if (globals.queue_q1_name == "" || globals.queue_q1_name == null)
-            {
-                UpdateFormSize(d, 399, 285);
-                UpdateQueueSize(136, 10);
-            }
-            else if (globals.queue_q2_name == "")
-            {
-                UpdateFormSize(d, 399, 341);
-                UpdateQueueSize(136, 33);
-            }
-            else if (globals.queue_q3_name == "")
-            {
-                UpdateFormSize(d, 399, 369);
-                UpdateQueueSize(136, 59);
-            }
-            else if (globals.queue_q4_name == "")
-            {
-                UpdateFormSize(d, 399, 394);
-                UpdateQueueSize(136, 83);
-            }
-            else if (globals.queue_q5_name == "")
-            {
-                UpdateFormSize(d, 399, 418);
-                UpdateQueueSize(136, 111);
-            }
-            else if (globals.queue_q6_name == "")
-            {
-                UpdateFormSize(d, 399, 444);
-                UpdateQueueSize(136, 137);
-            }
-            else
-            {
-                UpdateFormSize(d, 399, 474);
-                UpdateQueueSize(136, 163);
+                if (globals.queue_q1_name == "" || globals.queue_q1_name == null)
+                {
+                    UpdateFormSize(d, 399, 285);
+                    UpdateQueueSize(136, 10);
+                }
+                else if (globals.queue_q2_name == "")
+                {
+                    UpdateFormSize(d, 399, 341);
+                    UpdateQueueSize(136, 33);
+                }
+                else if (globals.queue_q3_name == "")
+                {
+                    UpdateFormSize(d, 399, 369);
+                    UpdateQueueSize(136, 59);
+                }
+                else if (globals.queue_q4_name == "")
+                {
+                    UpdateFormSize(d, 399, 394);
+                    UpdateQueueSize(136, 83);
+                }
+                else if (globals.queue_q5_name == "")
+                {
+                    UpdateFormSize(d, 399, 418);
+                    UpdateQueueSize(136, 111);
+                }
+                else if (globals.queue_q6_name == "")
+                {
+                    UpdateFormSize(d, 399, 444);
+                    UpdateQueueSize(136, 137);
+                }
+                else
+                {
+                    UpdateFormSize(d, 399, 474);
+                    UpdateQueueSize(136, 163);
+                }
             }
         }
 
@@ -486,133 +498,136 @@ namespace QUAMEFEN
         /// </summary>
         public static void DoActions()
         {
-            // All counters zero and all names null means no message has been parsed yet. In that
-            // case the window shows gray lights and zero counts only.
-            if (globals.anr == 0 && globals.awt == 0 &&
-                globals.taw == 0 && globals.gwt == 0 &&
-                globals.rtaw == 0 && globals.otaw == 0 && globals.rawt == 0 && globals.oawt == 0
-                && globals.queue_q1_name == null && globals.queue_q2_name == null && globals.queue_q3_name == null &&
-                globals.queue_q4_name == null && globals.queue_q5_name == null && globals.queue_q6_name == null)
+            lock (globalsLock)
             {
-                ChangeIcon("none", NotifyIcon);
-                UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_gray_64x64);
-
-                if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging == true)
-                {
-                    Balloon("none", "Nog geen informatie beschikbaar.", NotifyIcon);
-                }
-                UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.gray);
-                UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.gray);
-
-                UpdateDetailsFormLabels(detailsForm, 7, globals.anr.ToString());
-                UpdateDetailsFormLabels(detailsForm, 8, globals.taw.ToString());
-                UpdateDetailsFormLabels(detailsForm, 9, globals.awt.ToString());
-                UpdateDetailsFormLabels(detailsForm, 10, globals.gwt.ToString());
-            }
-            else
-            {
-                //Names and values
-                UpdateDetailsFormLabels(detailsForm, 12, globals.queue_q1_name);
-                UpdateDetailsFormLabels(detailsForm, 21, globals.queue_q1_amount);
-                UpdateDetailsFormLabels(detailsForm, 13, globals.queue_q2_name);
-                UpdateDetailsFormLabels(detailsForm, 20, globals.queue_q2_amount);
-                UpdateDetailsFormLabels(detailsForm, 15, globals.queue_q3_name);
-                UpdateDetailsFormLabels(detailsForm, 19, globals.queue_q3_amount);
-                UpdateDetailsFormLabels(detailsForm, 14, globals.queue_q4_name);
-                UpdateDetailsFormLabels(detailsForm, 18, globals.queue_q4_amount);
-                UpdateDetailsFormLabels(detailsForm, 17, globals.queue_q5_name);
-                UpdateDetailsFormLabels(detailsForm, 23, globals.queue_q5_amount);
-                UpdateDetailsFormLabels(detailsForm, 16, globals.queue_q6_name);
-                UpdateDetailsFormLabels(detailsForm, 22, globals.queue_q6_amount);
-
-                if (globals.awt >= globals.rawt || globals.taw >= globals.rtaw)
-                {
-                    ChangeIcon("error", NotifyIcon);
-                    UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_red_64x64);
-
-                    if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging)
-                    {
-                        Balloon("error", "Alarm" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
-                    }
-
-                    if (QUAMEFEN.Properties.Settings.Default.signaalstoplicht)
-                    {
-                        playaudio(QUAMEFEN.Properties.Settings.Default.alarmrood);
-                    }
-                }
-                else if ((globals.awt >= globals.oawt && globals.awt < globals.rawt) || (globals.taw >= globals.otaw && globals.taw < globals.rtaw))
-                {
-                    ChangeIcon("warning", NotifyIcon);
-                    UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_orange_64x64);
-
-                    if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging)
-                    {
-                        Balloon("warning", "Waarschuwing" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
-                    }
-
-                    if (QUAMEFEN.Properties.Settings.Default.signaalstoplicht)
-                    {
-                        playaudio(QUAMEFEN.Properties.Settings.Default.alarmoranje);
-                    }
-                }
-                else if (globals.awt < globals.oawt && globals.taw < globals.otaw)
-                {
-                    ChangeIcon("info", NotifyIcon);
-                    UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_green_64x64);
-
-                    if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging == true)
-                    {
-                        Balloon("info", "Info" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
-                    }
-                }
-                else
+                // All counters zero and all names null means no message has been parsed yet. In that
+                // case the window shows gray lights and zero counts only.
+                if (globals.anr == 0 && globals.awt == 0 &&
+                    globals.taw == 0 && globals.gwt == 0 &&
+                    globals.rtaw == 0 && globals.otaw == 0 && globals.rawt == 0 && globals.oawt == 0
+                    && globals.queue_q1_name == null && globals.queue_q2_name == null && globals.queue_q3_name == null &&
+                    globals.queue_q4_name == null && globals.queue_q5_name == null && globals.queue_q6_name == null)
                 {
                     ChangeIcon("none", NotifyIcon);
                     UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_gray_64x64);
 
-                    // In this variant the gray balloon also needs system messages enabled, unlike
-                    // in subscriber_OnMessageReceived.
-                    if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging && QUAMEFEN.Properties.Settings.Default.systeemmeldingen)
+                    if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging == true)
                     {
-                        Balloon("none", "Geen informatie beschikbaar." + Environment.NewLine + "Verbinding met server verbroken.", NotifyIcon);
+                        Balloon("none", "Nog geen informatie beschikbaar.", NotifyIcon);
                     }
+                    UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.gray);
+                    UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.gray);
+
+                    UpdateDetailsFormLabels(detailsForm, 7, globals.anr.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 8, globals.taw.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 9, globals.awt.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 10, globals.gwt.ToString());
                 }
-
-
-                if (globals.awt >= globals.rawt)
+                else
                 {
-                    UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.red);
-                }
+                    //Names and values
+                    UpdateDetailsFormLabels(detailsForm, 12, globals.queue_q1_name);
+                    UpdateDetailsFormLabels(detailsForm, 21, globals.queue_q1_amount);
+                    UpdateDetailsFormLabels(detailsForm, 13, globals.queue_q2_name);
+                    UpdateDetailsFormLabels(detailsForm, 20, globals.queue_q2_amount);
+                    UpdateDetailsFormLabels(detailsForm, 15, globals.queue_q3_name);
+                    UpdateDetailsFormLabels(detailsForm, 19, globals.queue_q3_amount);
+                    UpdateDetailsFormLabels(detailsForm, 14, globals.queue_q4_name);
+                    UpdateDetailsFormLabels(detailsForm, 18, globals.queue_q4_amount);
+                    UpdateDetailsFormLabels(detailsForm, 17, globals.queue_q5_name);
+                    UpdateDetailsFormLabels(detailsForm, 23, globals.queue_q5_amount);
+                    UpdateDetailsFormLabels(detailsForm, 16, globals.queue_q6_name);
+                    UpdateDetailsFormLabels(detailsForm, 22, globals.queue_q6_amount);
 
-                if (globals.taw >= globals.rtaw)
-                {
-                    UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.red);
-                }
+                    if (globals.awt >= globals.rawt || globals.taw >= globals.rtaw)
+                    {
+                        ChangeIcon("error", NotifyIcon);
+                        UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_red_64x64);
 
-                if ((globals.awt >= globals.oawt && globals.awt < globals.rawt))
-                {
-                    UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.yellow);
-                }
+                        if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging)
+                        {
+                            Balloon("error", "Alarm" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
+                        }
 
-                if (globals.taw >= globals.otaw && globals.taw < globals.rtaw)
-                {
-                    UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.yellow);
-                }
+                        if (QUAMEFEN.Properties.Settings.Default.signaalstoplicht)
+                        {
+                            playaudio(QUAMEFEN.Properties.Settings.Default.alarmrood);
+                        }
+                    }
+                    else if ((globals.awt >= globals.oawt && globals.awt < globals.rawt) || (globals.taw >= globals.otaw && globals.taw < globals.rtaw))
+                    {
+                        ChangeIcon("warning", NotifyIcon);
+                        UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_orange_64x64);
 
-                if (globals.awt < globals.oawt)
-                {
-                    UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.green);
-                }
+                        if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging)
+                        {
+                            Balloon("warning", "Waarschuwing" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
+                        }
 
-                if (globals.taw < globals.otaw)
-                {
-                    UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.green);
-                }
+                        if (QUAMEFEN.Properties.Settings.Default.signaalstoplicht)
+                        {
+                            playaudio(QUAMEFEN.Properties.Settings.Default.alarmoranje);
+                        }
+                    }
+                    else if (globals.awt < globals.oawt && globals.taw < globals.otaw)
+                    {
+                        ChangeIcon("info", NotifyIcon);
+                        UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_green_64x64);
 
-                UpdateDetailsFormLabels(detailsForm, 7, globals.anr.ToString());
-                UpdateDetailsFormLabels(detailsForm, 8, globals.taw.ToString());
-                UpdateDetailsFormLabels(detailsForm, 9, globals.awt.ToString());
-                UpdateDetailsFormLabels(detailsForm, 10, globals.gwt.ToString());
+                        if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging == true)
+                        {
+                            Balloon("info", "Info" + Environment.NewLine + "Wachttijd bedraagt " + globals.awt + " minuten." + Environment.NewLine + globals.taw + " wachtenden.", NotifyIcon);
+                        }
+                    }
+                    else
+                    {
+                        ChangeIcon("none", NotifyIcon);
+                        UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_gray_64x64);
+
+                        // In this variant the gray balloon also needs system messages enabled, unlike
+                        // in subscriber_OnMessageReceived.
+                        if (QUAMEFEN.Properties.Settings.Default.popupstatuswijziging && QUAMEFEN.Properties.Settings.Default.systeemmeldingen)
+                        {
+                            Balloon("none", "Geen informatie beschikbaar." + Environment.NewLine + "Verbinding met server verbroken.", NotifyIcon);
+                        }
+                    }
+
+
+                    if (globals.awt >= globals.rawt)
+                    {
+                        UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.red);
+                    }
+
+                    if (globals.taw >= globals.rtaw)
+                    {
+                        UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.red);
+                    }
+
+                    if ((globals.awt >= globals.oawt && globals.awt < globals.rawt))
+                    {
+                        UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.yellow);
+                    }
+
+                    if (globals.taw >= globals.otaw && globals.taw < globals.rtaw)
+                    {
+                        UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.yellow);
+                    }
+
+                    if (globals.awt < globals.oawt)
+                    {
+                        UpdateDetailsFormPictureBox6(detailsForm, QUAMEFEN.Properties.Resources.green);
+                    }
+
+                    if (globals.taw < globals.otaw)
+                    {
+                        UpdateDetailsFormPictureBox1(detailsForm, QUAMEFEN.Properties.Resources.green);
+                    }
+
+                    UpdateDetailsFormLabels(detailsForm, 7, globals.anr.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 8, globals.taw.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 9, globals.awt.ToString());
+                    UpdateDetailsFormLabels(detailsForm, 10, globals.gwt.ToString());
+                }
             }
         }
 
