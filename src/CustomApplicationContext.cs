@@ -810,13 +810,14 @@ namespace QUAMEFEN
         /// <summary>
         /// Maps a status word to the colored tray icon. An unknown word leaves the icon unchanged.
         /// A call from another thread is made on the UI thread: Mono's NotifyIcon is not safe to
-        /// change while the UI thread draws it.
+        /// change while the UI thread draws it. The caller does not wait for it, since the UI
+        /// thread no longer answers once the program ends.
         /// </summary>
         public static void ChangeIcon(string tiepe, NotifyIcon notifyIcon)
         {
             if (SynchronizationContext.Current != uiThread)
             {
-                uiThread.Send(state => ChangeIcon(tiepe, notifyIcon), null);
+                uiThread.Post(state => ChangeIcon(tiepe, notifyIcon), null);
                 return;
             }
             switch (tiepe)

@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static QUAMEFEN.Tests.RunningProgram;
@@ -59,6 +60,9 @@ namespace QUAMEFEN.Tests
         [Fact]
         public void Afsluiten_hides_the_icon_closes_the_windows_and_ends_the_program()
         {
+            // The connection drops as the program ends: its thread must not wait for a UI thread
+            // that no longer answers, or the process never ends.
+            Assert.True(program.Do(() => Task.Run(() => program.Context.OnConnectionInterruptedListener()).Wait(TimeSpan.FromSeconds(5))));
             program.Click("I&nformatie");
             program.Raise("notifyIcon_DoubleClick", EventArgs.Empty);
             program.Click("&Afsluiten");
