@@ -73,7 +73,7 @@ namespace QUAMEFEN
                 // The broker connection is set up on a separate thread so the constructor returns
                 // and the message loop can start. The try/catch around it covers only creating and
                 // starting this thread. An exception thrown inside the lambda is not caught there.
-                Thread TABS = new Thread(() =>
+                Thread connectionThread = new Thread(() =>
                 {
                     // A background thread does not keep the process alive after the message loop
                     // ends.
@@ -81,15 +81,15 @@ namespace QUAMEFEN
 
                     string CLIENT_ID = globals.CLIENT_ID + "-" + ip;
 
-                    TopicSubscriber tabs = new TopicSubscriber(globals.TOPIC_NAME, globals.BROKER, CLIENT_ID, globals.CONSUMER_ID, NotifyIcon);
+                    TopicSubscriber subscriber = new TopicSubscriber(globals.TOPIC_NAME, globals.BROKER, CLIENT_ID, globals.CONSUMER_ID, NotifyIcon);
 
                     // Listeners are attached before the icon turns green. An interruption reported
                     // right after connecting is then still shown.
-                    tabs.connection.ConnectionInterruptedListener += OnConnectionInterruptedListener;
-                    tabs.connection.ConnectionResumedListener += OnConnectionResumedListener;
-                    tabs.connection.ExceptionListener += OnExceptionListener;
+                    subscriber.connection.ConnectionInterruptedListener += OnConnectionInterruptedListener;
+                    subscriber.connection.ConnectionResumedListener += OnConnectionResumedListener;
+                    subscriber.connection.ExceptionListener += OnExceptionListener;
 
-                    tabs.OnMessageReceived += subscriber_OnMessageReceived;
+                    subscriber.OnMessageReceived += subscriber_OnMessageReceived;
 
                     // This runs on the worker thread. ChangeIcon makes the change on the UI
                     // thread.
@@ -100,7 +100,7 @@ namespace QUAMEFEN
                     }
                     UpdateDetailsFormIcon(detailsForm, QUAMEFEN.Properties.Resources.Q_green_64x64);
                 });
-                TABS.Start();
+                connectionThread.Start();
             }
             catch (Exception ex)
             {
@@ -636,9 +636,9 @@ namespace QUAMEFEN
         /// nothing. SoundPlayer.Play plays the sound asynchronously, so the caller does not wait
         /// for it.
         /// </summary>
-        private static void playaudio(decimal tiepe)
+        private static void playaudio(decimal alarmNumber)
         {
-            switch (tiepe)
+            switch (alarmNumber)
             {
                 case 1:
                     {
@@ -813,14 +813,14 @@ namespace QUAMEFEN
         /// change while the UI thread draws it. The caller does not wait for it, since the UI
         /// thread no longer answers once the program ends.
         /// </summary>
-        public static void ChangeIcon(string tiepe, NotifyIcon notifyIcon)
+        public static void ChangeIcon(string status, NotifyIcon notifyIcon)
         {
             if (SynchronizationContext.Current != uiThread)
             {
-                uiThread.Post(state => ChangeIcon(tiepe, notifyIcon), null);
+                uiThread.Post(state => ChangeIcon(status, notifyIcon), null);
                 return;
             }
-            switch (tiepe)
+            switch (status)
             {
                 case "info":
                     {
@@ -849,9 +849,9 @@ namespace QUAMEFEN
         /// Shows a balloon with a fixed title. An unknown status word shows nothing. The 1000 ms
         /// timeout is only a request, and Windows may keep the balloon up longer.
         /// </summary>
-        public static void Balloon(string tiepe, string bericht, NotifyIcon notifyIcon)
+        public static void Balloon(string status, string bericht, NotifyIcon notifyIcon)
         {
-            switch (tiepe)
+            switch (status)
             {
                 case "info":
                     {
@@ -930,7 +930,7 @@ namespace QUAMEFEN
             if (this.infoForm == null)
             {
                 this.infoForm = new InfoForm();
-                this.infoForm.Closed += this.mainForm_Closed;
+                this.infoForm.Closed += this.infoForm_Closed;
                 this.infoForm.Show();
             }
             else
@@ -975,13 +975,13 @@ namespace QUAMEFEN
                 SetQSize();
             }
 
-            // A closed window has been nulled by c_Closed, and a hidden one is replaced, so a
-            // fresh form always takes the newly saved size.
+            // A closed window has been nulled by detailsForm_Closed, and a hidden one is replaced,
+            // so a fresh form always takes the newly saved size.
             if (detailsForm == null || !detailsForm.Visible)
             {
                 detailsForm = new DetailsForm();
 
-                detailsForm.Closed += c_Closed;
+                detailsForm.Closed += detailsForm_Closed;
 
                 detailsForm.Show();
             }
@@ -1151,7 +1151,7 @@ namespace QUAMEFEN
             ShowInfoForm();
         }
 
-        private void mainForm_Closed(object sender, EventArgs e)
+        private void infoForm_Closed(object sender, EventArgs e)
         {
             this.infoForm = null;
         }
@@ -1160,7 +1160,7 @@ namespace QUAMEFEN
         /// Static because detailsForm is static. Clearing the field makes ShowDetailsForm create a
         /// new window and makes the update helpers skip it.
         /// </summary>
-        private static void c_Closed(object sender, EventArgs e)
+        private static void detailsForm_Closed(object sender, EventArgs e)
         {
             detailsForm = null;
         }
