@@ -63,8 +63,6 @@ namespace QUAMEFEN
             this.hostManager = new HostManager(NotifyIcon);
             hostManager.SetNotifyIconToolTip(DefaultTooltip);
 
-            bool isDecorated = hostManager.IsDecorated;
-            
             try
             {
                 ChangeIcon("none", NotifyIcon);
@@ -642,164 +640,137 @@ namespace QUAMEFEN
             {
                 case 1:
                     {
-                        System.Media.SoundPlayer a1 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm1);
-                        a1.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm1).Play();
                         break;
                     }
                 case 2:
                     {
-                        System.Media.SoundPlayer a2 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm2);
-                        a2.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm2).Play();
                         break;
                     }
                 case 3:
                     {
-                        System.Media.SoundPlayer a3 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm3);
-                        a3.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm3).Play();
                         break;
                     }
                 case 4:
                     {
-                        System.Media.SoundPlayer a4 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm4);
-                        a4.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm4).Play();
                         break;
                     }
                 case 5:
                     {
-                        System.Media.SoundPlayer a5 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm5);
-                        a5.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm5).Play();
                         break;
                     }
                 case 6:
                     {
-                        System.Media.SoundPlayer a6 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm6);
-                        a6.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm6).Play();
                         break;
                     }
                 case 7:
                     {
-                        System.Media.SoundPlayer a7 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm7);
-                        a7.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm7).Play();
                         break;
                     }
                 case 8:
                     {
-                        System.Media.SoundPlayer a8 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm8);
-                        a8.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm8).Play();
                         break;
                     }
                 case 9:
                     {
-                        System.Media.SoundPlayer a9 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm9);
-                        a9.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm9).Play();
                         break;
                     }
                 case 10:
                     {
-                        System.Media.SoundPlayer a10 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm10);
-                        a10.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm10).Play();
                         break;
                     }
                 case 11:
                     {
-                        System.Media.SoundPlayer a11 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm11);
-                        a11.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm11).Play();
                         break;
                     }
                 case 12:
                     {
-                        System.Media.SoundPlayer a12 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm12);
-                        a12.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm12).Play();
                         break;
                     }
                 case 13:
                     {
-                        System.Media.SoundPlayer a13 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm13);
-                        a13.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm13).Play();
                         break;
                     }
                 case 14:
                     {
-                        System.Media.SoundPlayer a14 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm14);
-                        a14.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm14).Play();
                         break;
                     }
                 case 15:
                     {
-                        System.Media.SoundPlayer a15 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm15);
-                        a15.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm15).Play();
                         break;
                     }
                 case 16:
                     {
-                        System.Media.SoundPlayer a16 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm16);
-                        a16.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm16).Play();
                         break;
                     }
                 case 17:
                     {
-                        System.Media.SoundPlayer a17 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm17);
-                        a17.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm17).Play();
                         break;
                     }
                 case 18:
                     {
-                        System.Media.SoundPlayer a18 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm18);
-                        a18.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm18).Play();
                         break;
                     }
                 case 19:
                     {
-                        System.Media.SoundPlayer a19 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm19);
-                        a19.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm19).Play();
                         break;
                     }
                 case 20:
                     {
-                        System.Media.SoundPlayer a20 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm20);
-                        a20.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm20).Play();
                         break;
                     }
                 case 21:
                     {
-                        var soundPlayer = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm21);
-                        soundPlayer.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm21).Play();
                         break;
                     }
                 case 22:
                     {
-                        System.Media.SoundPlayer a22 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm22);
-                        a22.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm22).Play();
                         break;
                     }
                 case 23:
                     {
-                        System.Media.SoundPlayer a23 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm23);
-                        a23.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm23).Play();
                         break;
                     }
                 case 24:
                     {
-                        System.Media.SoundPlayer a24 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm24);
-                        a24.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm24).Play();
                         break;
                     }
                 case 25:
                     {
-                        System.Media.SoundPlayer a25 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm25);
-                        a25.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm25).Play();
                         break;
                     }
                 case 26:
                     {
-                        System.Media.SoundPlayer a26 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm26);
-                        a26.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm26).Play();
                         break;
                     }
                 case 27:
                     {
-                        System.Media.SoundPlayer a27 = new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm27);
-                        a27.Play();
+                        new System.Media.SoundPlayer(QUAMEFEN.Properties.Resources.alarm27).Play();
                         break;
                     }
                 default:
